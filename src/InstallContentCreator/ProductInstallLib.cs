@@ -28,9 +28,9 @@ namespace Installer.ProductLib
                 if (regLocalMachineSubKey != null)
                 {
                     int compRegVal = (int)regLocalMachineSubKey.GetValue("Completed", 0);
-                    string regValue_Dismay = regLocalMachineSubKey.GetValue("DisplayVersion").ToString();
+                    string regValue_DisplayVersion = regLocalMachineSubKey.GetValue("DisplayVersion").ToString();
 
-                    if (compRegVal == 1 && regValue_Dismay == currentDisplayVersion )
+                    if (compRegVal == 1 && regValue_DisplayVersion == currentDisplayVersion )
                         return true;
 
                 }
